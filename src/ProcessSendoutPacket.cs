@@ -1,0 +1,71 @@
+namespace IPInstaller_V2
+{
+    using System;
+    using System.Collections;
+    using System.Net;
+    using System.Net.Sockets;
+    using System.Management;
+    //==============================
+    // UDP - HUNT PROTOCOL - MAC ADDRESS ONLY MODE
+    //==============================
+    public class ProcessSendoutPacket
+    {
+        /// <summary>
+        /// Sends the hunt packet as a broadcast from every IP-enabled adapter; only choose 0 sends,
+        /// other values return false. The hunt packet is not used.
+        /// </summary>
+        public bool SendOutBroadcast(DalrotoPacket _PPacket, HuntPacketOut _HPacket, int choose)
+        {
+            // Get all Local IP
+            ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
+            ManagementObjectCollection moc = mc.GetInstances();
+            System.Collections.ArrayList IPLists = new System.Collections.ArrayList();
+            foreach (ManagementObject mo2 in moc)
+            {
+                // Only adapters with IP enabled are used, and only their first address, which is
+                // usually the IPv4 one.
+                if (mo2["IPEnabled"].ToString() == "True")
+                {
+                    string[] arrIPAddress = (string[])(mo2["IPAddress"]);
+                    string strIPAddress = arrIPAddress[0];
+                    IPLists.Add(strIPAddress);
+                }
+            }
+            moc.Dispose();
+
+            if (choose == 0)
+            {
+                try
+                {
+                    // Devices listen on 58797; the packet goes to the limited broadcast address so
+                    // it reaches the local segment of each adapter.
+                    IPEndPoint remoteEp = new IPEndPoint(IPAddress.Broadcast, 58797);
+                    for (int nums = 0; nums < IPLists.Count; nums++)
+                    {
+                        string str = (string)IPLists[nums];
+                        // Binding to each adapter's own address makes the broadcast leave through
+                        // that adapter, and replies come back to 58798.
+                        IPEndPoint ipep = new IPEndPoint(IPAddress.Parse(str), 58798);
+                        UdpClient udpClient = new UdpClient(ipep);
+                        // The packet is sent twice in case one copy is lost, since UDP gives no
+                        // delivery guarantee.
+                        udpClient.Send(_PPacket.Buffer, _PPacket.Buffer.Length, remoteEp);
+                        udpClient.Send(_PPacket.Buffer, _PPacket.Buffer.Length, remoteEp);
+                        udpClient.Close();
+                    }
+                    return true;
+                }
+                catch
+                {
+                    // Any failure, such as port 58798 already in use, stops the remaining adapters
+                    // and returns false.
+                    return false;
+                }
+            }
+            else
+            {
+                return false;
+            }
+        }
+    }
+}
