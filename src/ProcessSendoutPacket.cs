@@ -37,9 +37,9 @@ namespace IPInstaller_V2
             {
                 try
                 {
-                    // Devices listen on 58797; the packet goes to the limited broadcast address so
-                    // it reaches the local segment of each adapter.
-                    IPEndPoint remoteEp = new IPEndPoint(IPAddress.Broadcast, 58797);
+                    // Devices listen on 58797; the packet goes to the broadcast address of App.config
+                    // (the limited broadcast address) so it reaches the local segment of each adapter.
+                    IPEndPoint remoteEp = new IPEndPoint(IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["BroadcastAddress"]), 58797);
                     for (int nums = 0; nums < IPLists.Count; nums++)
                     {
                         string str = (string)IPLists[nums];
