@@ -18,19 +18,22 @@ namespace IPInstaller_V2
 
         private void button_load_Click(object sender, EventArgs e)
         {
-
+            // Before any settings file was saved there is nothing to load.
+            if (!File.Exists(strReadSetting))
+                return;
             StreamReader objSReader = new StreamReader(strReadSetting);
             string strBuff = objSReader.ReadToEnd().ToString();
+            objSReader.Close();
 
             // Splitting on both separators leaves values at odd indices: "A=1*B=2*C=3*D=4" gives
-            // eight parts, values at 1, 3, 5, 7.
+            // eight parts, values at 1, 3, 5, 7; a missing ID or password counts as empty.
             string[] strSplit = strBuff.Split('=', '*');
             if (strSplit.Length > 3)
             {
                 TB_FWver.Text = strSplit[1];
                 TB_ModelName.Text = strSplit[3];
-                TB_ID.Text = strSplit[5];
-                TB_PW.Text = strSplit[7];
+                TB_ID.Text = strSplit.Length > 5 ? strSplit[5] : "";
+                TB_PW.Text = strSplit.Length > 7 ? strSplit[7] : "";
 
                 // An empty stored ID replaces both ID and password with the default login.
                 if (TB_ID.Text == "")
@@ -39,7 +42,6 @@ namespace IPInstaller_V2
                     TB_PW.Text = "admin";
                 }
             }
-            objSReader.Close();
         }
 
         private void button_save_Click(object sender, EventArgs e)

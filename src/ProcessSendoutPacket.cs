@@ -35,6 +35,7 @@ namespace IPInstaller_V2
 
             if (choose == 0)
             {
+                UdpClient udpClient = null;
                 try
                 {
                     // Devices listen on 58797; the packet goes to the broadcast address of App.config
@@ -46,7 +47,7 @@ namespace IPInstaller_V2
                         // Binding to each adapter's own address makes the broadcast leave through
                         // that adapter, and replies come back to 58798.
                         IPEndPoint ipep = new IPEndPoint(IPAddress.Parse(str), 58798);
-                        UdpClient udpClient = new UdpClient(ipep);
+                        udpClient = new UdpClient(ipep);
                         // The packet is sent twice in case one copy is lost, since UDP gives no
                         // delivery guarantee.
                         udpClient.Send(_PPacket.Buffer, _PPacket.Buffer.Length, remoteEp);
@@ -57,8 +58,10 @@ namespace IPInstaller_V2
                 }
                 catch
                 {
-                    // Any failure, such as port 58798 already in use, stops the remaining adapters
-                    // and returns false.
+                    // Any failure, such as port 58798 already in use, stops the remaining adapters,
+                    // releases the bound port and returns false.
+                    if (udpClient != null)
+                        udpClient.Close();
                     return false;
                 }
             }

@@ -104,7 +104,8 @@ namespace IPInstaller_V2
         {
             StreamWriter oStreamWriter = new StreamWriter(strFilePath, false, System.Text.Encoding.UTF8);
 
-            // Holds the header line; a comma goes before every visible column except column 0.
+            // Holds the header line; a comma goes before every visible column except column 0, and
+            // is taken off again when column 0 is hidden.
             string stSep = "";
             // write the header
             try
@@ -122,6 +123,8 @@ namespace IPInstaller_V2
                     }
                 }
                 stSep.Remove(stSep.Length - 1);
+                if (!dataGridView1.Columns[0].Visible)
+                    stSep = stSep.Substring(1);
                 oStreamWriter.WriteLine(stSep);
                 // end of header
 
@@ -170,6 +173,8 @@ namespace IPInstaller_V2
                     }
 
                     stColInString.Remove(stColInString.Length - 1);
+                    if (!dataGridView1.Columns[0].Visible)
+                        stColInString = stColInString.Substring(1);
                     oStreamWriter.WriteLine(stColInString);
                 }
                 oStreamWriter.Close();
@@ -205,6 +210,7 @@ namespace IPInstaller_V2
             tableName = tableName + ".csv";
 
             DataSet dat1 = new DataSet();
+            OdbcConnection conn = null;
 
             try
             {
@@ -212,7 +218,7 @@ namespace IPInstaller_V2
                 string cs = @"Driver={Microsoft Text Driver (*.txt; *.csv)};" +
                       "Dbq=" + pathOnly + ";Extensions=asc,csv,tab,txt;Persist Security Info=False";
 
-                OdbcConnection conn = new OdbcConnection(cs.Trim());
+                conn = new OdbcConnection(cs.Trim());
                 // Open the database connection
 
                 conn.Open();
@@ -242,6 +248,12 @@ namespace IPInstaller_V2
             {
                 // Any failure is shown to the user and leaves the grid as it was.
                 MessageBox.Show(ox.Message);
+            }
+            finally
+            {
+                // A second Close after a successful read does nothing more.
+                if (conn != null)
+                    conn.Close();
             }
         }
 

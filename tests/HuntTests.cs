@@ -41,5 +41,17 @@ namespace IPInstaller_V2
                 Assert.False(new ProcessSendoutPacket().SendOutBroadcast(packet, new HuntPacketOut(), 0));
             }
         }
+
+        [Fact]
+        public void FailedSendReleasesTheReplyPort()
+        {
+            // A datagram over the UDP size limit makes the send throw after the bind.
+            DalrotoPacket tooLarge = new DalrotoPacket { Buffer = new byte[65536] };
+            Assert.False(new ProcessSendoutPacket().SendOutBroadcast(tooLarge, new HuntPacketOut(), 0));
+            using (UdpClient next = new UdpClient { ExclusiveAddressUse = true })
+            {
+                next.Client.Bind(new IPEndPoint(IPAddress.Any, 58798));
+            }
+        }
     }
 }

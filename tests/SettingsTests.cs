@@ -49,5 +49,20 @@ namespace IPInstaller_V2
             Assert.Equal(new[] { "admin", "admin" }, new[] { form.Controls["TB_ID"].Text, form.Controls["TB_PW"].Text });
             form.Close();
         }
+
+        [Fact]
+        public void LoadWithoutLoginFieldsOrWithoutFileDoesNotThrow()
+        {
+            CheckSetting form = new CheckSetting();
+            form.Show();
+            File.WriteAllText("CheckSetting.txt", "Properties.Firmware.Version=3.0*Brand.ProdModel=BOX");
+            ((Button)form.Controls["button_load"]).PerformClick();
+            Assert.Equal(new[] { "3.0", "BOX", "admin", "admin" }, new[] { form.Controls["TB_FWver"].Text, form.Controls["TB_ModelName"].Text, form.Controls["TB_ID"].Text, form.Controls["TB_PW"].Text });
+
+            File.Delete("CheckSetting.txt");
+            ((Button)form.Controls["button_load"]).PerformClick();
+            Assert.Equal("3.0", form.Controls["TB_FWver"].Text);
+            form.Close();
+        }
     }
 }
