@@ -104,9 +104,11 @@ namespace IPInstaller_V2
         {
             StreamWriter oStreamWriter = new StreamWriter(strFilePath, false, System.Text.Encoding.UTF8);
 
-            // Holds the header line; a comma goes before every visible column except column 0, and
-            // is taken off again when column 0 is hidden.
+            // Holds the header line; a comma goes before every visible column except the first.
             string stSep = "";
+            int iFirstCol = 0;
+            while (iFirstCol < dataGridView1.Columns.Count - 1 && !dataGridView1.Columns[iFirstCol].Visible)
+                iFirstCol++;
             // write the header
             try
             {
@@ -115,7 +117,7 @@ namespace IPInstaller_V2
                 {
                     if (dataGridView1.Columns[col].Visible == true)
                     {
-                        if (col > 0)
+                        if (col > iFirstCol)
                         {
                             stSep += ",";
                         }
@@ -123,8 +125,6 @@ namespace IPInstaller_V2
                     }
                 }
                 stSep.Remove(stSep.Length - 1);
-                if (!dataGridView1.Columns[0].Visible)
-                    stSep = stSep.Substring(1);
                 oStreamWriter.WriteLine(stSep);
                 // end of header
 
@@ -137,7 +137,7 @@ namespace IPInstaller_V2
                     {
                         if (dataGridView1.Columns[col].Visible == true)
                         {
-                            if (col > 0)
+                            if (col > iFirstCol)
                             {
                                 stColInString += ",";
                             }
@@ -173,8 +173,6 @@ namespace IPInstaller_V2
                     }
 
                     stColInString.Remove(stColInString.Length - 1);
-                    if (!dataGridView1.Columns[0].Visible)
-                        stColInString = stColInString.Substring(1);
                     oStreamWriter.WriteLine(stColInString);
                 }
                 oStreamWriter.Close();

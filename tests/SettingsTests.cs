@@ -36,7 +36,7 @@ namespace IPInstaller_V2
         }
 
         [Fact]
-        public void LoadFillsTheBoxesAndAnEmptyIdGivesTheDefaultLogin()
+        public void LoadFillsTheBoxesAndAMissingIdOrFileDoesNotThrow()
         {
             CheckSetting form = new CheckSetting();
             form.Show();
@@ -47,14 +47,8 @@ namespace IPInstaller_V2
             File.WriteAllText("CheckSetting.txt", "Properties.Firmware.Version=2.1*Brand.ProdModel=DOME*Brand.ID=*Brand.PW=pass");
             ((Button)form.Controls["button_load"]).PerformClick();
             Assert.Equal(new[] { "admin", "admin" }, new[] { form.Controls["TB_ID"].Text, form.Controls["TB_PW"].Text });
-            form.Close();
-        }
 
-        [Fact]
-        public void LoadWithoutLoginFieldsOrWithoutFileDoesNotThrow()
-        {
-            CheckSetting form = new CheckSetting();
-            form.Show();
+            // Without login fields, and then without a file, Load does not throw.
             File.WriteAllText("CheckSetting.txt", "Properties.Firmware.Version=3.0*Brand.ProdModel=BOX");
             ((Button)form.Controls["button_load"]).PerformClick();
             Assert.Equal(new[] { "3.0", "BOX", "admin", "admin" }, new[] { form.Controls["TB_FWver"].Text, form.Controls["TB_ModelName"].Text, form.Controls["TB_ID"].Text, form.Controls["TB_PW"].Text });
