@@ -22,7 +22,7 @@ namespace IPInstaller_V2
             if (!File.Exists(strReadSetting))
                 return;
             StreamReader objSReader = new StreamReader(strReadSetting);
-            string strBuff = objSReader.ReadToEnd().ToString();
+            string strBuff = objSReader.ReadToEnd();
             objSReader.Close();
 
             // Splitting on both separators leaves values at odd indices: "A=1*B=2*C=3*D=4" gives

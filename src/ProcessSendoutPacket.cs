@@ -19,16 +19,15 @@ namespace IPInstaller_V2
             // Get all Local IP
             ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
             ManagementObjectCollection moc = mc.GetInstances();
-            System.Collections.ArrayList IPLists = new System.Collections.ArrayList();
+            ArrayList IPLists = new ArrayList();
             foreach (ManagementObject mo2 in moc)
             {
                 // Only adapters with IP enabled are used, and only their first address, which is
                 // usually the IPv4 one.
                 if (mo2["IPEnabled"].ToString() == "True")
                 {
-                    string[] arrIPAddress = (string[])(mo2["IPAddress"]);
-                    string strIPAddress = arrIPAddress[0];
-                    IPLists.Add(strIPAddress);
+                    string[] arrIPAddress = (string[])mo2["IPAddress"];
+                    IPLists.Add(arrIPAddress[0]);
                 }
             }
             moc.Dispose();

@@ -156,13 +156,11 @@ namespace IPInstaller_V2
                                 // separators.
                                 if (col == iMACcolumnNo)
                                 {
-                                    string str = "=\"" + stValue + "\"";
-                                    stValue = str;
+                                    stValue = "=\"" + stValue + "\"";
                                 }
                                 else if (col == 4)
                                 {
-                                    string str = "=\"" + stValue + "\"";
-                                    stValue = str;
+                                    stValue = "=\"" + stValue + "\"";
                                 }
 
                                 // Commas inside a value become full-width commas, so the field
