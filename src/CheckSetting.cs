@@ -6,7 +6,7 @@ namespace IPInstaller_V2
 {
     public partial class CheckSetting : Form
     {
-        private string strReadSetting = "CheckSetting.txt";
+        private string strSettingFile = "CheckSetting.txt";
         public CheckSetting()
         {
             InitializeComponent();
@@ -19,9 +19,9 @@ namespace IPInstaller_V2
         private void button_load_Click(object sender, EventArgs e)
         {
             // Before any settings file was saved there is nothing to load.
-            if (!File.Exists(strReadSetting))
+            if (!File.Exists(strSettingFile))
                 return;
-            StreamReader objSReader = new StreamReader(strReadSetting);
+            StreamReader objSReader = new StreamReader(strSettingFile);
             string strBuff = objSReader.ReadToEnd();
             objSReader.Close();
 
@@ -76,7 +76,7 @@ namespace IPInstaller_V2
                 // holding '=' or '*' shifts every later field.
                 strWriteTemp = "Properties.Firmware.Version=" + _FWver + "*" + "Brand.ProdModel=" + _ModelName + "*" + "Brand.ID=" + _ID + "*" + "Brand.PW=" + _PW;
 
-                StreamWriter objSWriter = new StreamWriter(strReadSetting);
+                StreamWriter objSWriter = new StreamWriter(strSettingFile);
                 objSWriter.Write(strWriteTemp);
                 objSWriter.Close();
                 this.Close();

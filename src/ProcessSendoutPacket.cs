@@ -20,13 +20,13 @@ namespace IPInstaller_V2
             ManagementClass mc = new ManagementClass("Win32_NetworkAdapterConfiguration");
             ManagementObjectCollection moc = mc.GetInstances();
             ArrayList IPLists = new ArrayList();
-            foreach (ManagementObject mo2 in moc)
+            foreach (ManagementObject mo in moc)
             {
                 // Only adapters with IP enabled are used, and only their first address, which is
                 // usually the IPv4 one.
-                if (mo2["IPEnabled"].ToString() == "True")
+                if (mo["IPEnabled"].ToString() == "True")
                 {
-                    string[] arrIPAddress = (string[])mo2["IPAddress"];
+                    string[] arrIPAddress = (string[])mo["IPAddress"];
                     IPLists.Add(arrIPAddress[0]);
                 }
             }

@@ -13,7 +13,7 @@ namespace IPInstaller_V2
     internal class StorageDataMethod
     {
         private static object lockObject = new object();
-        OdbcDataAdapter obj_oledb_da = null;
+        OdbcDataAdapter obj_odbc_da = null;
         private string DebugMsgFilePath;
         private string WriteMsg;
 
@@ -104,8 +104,8 @@ namespace IPInstaller_V2
         {
             StreamWriter oStreamWriter = new StreamWriter(strFilePath, false, System.Text.Encoding.UTF8);
 
-            // Holds the header line; a comma goes before every visible column except the first.
-            string stSep = "";
+            // A comma goes before every visible column except the first.
+            string stHeader = "";
             int iFirstCol = 0;
             while (iFirstCol < dataGridView1.Columns.Count - 1 && !dataGridView1.Columns[iFirstCol].Visible)
                 iFirstCol++;
@@ -119,13 +119,13 @@ namespace IPInstaller_V2
                     {
                         if (col > iFirstCol)
                         {
-                            stSep += ",";
+                            stHeader += ",";
                         }
-                        stSep += dataGridView1.Columns[col].HeaderText;
+                        stHeader += dataGridView1.Columns[col].HeaderText;
                     }
                 }
-                stSep.Remove(stSep.Length - 1);
-                oStreamWriter.WriteLine(stSep);
+                stHeader.Remove(stHeader.Length - 1);
+                oStreamWriter.WriteLine(stHeader);
                 // end of header
 
                 // Content of Table
@@ -218,15 +218,15 @@ namespace IPInstaller_V2
                 // Open the database connection
 
                 conn.Open();
-                string strOleDb;
+                string strQuery;
 
                 // create data adapter
-                strOleDb = "select * from [" + tableName.Replace("]", "") + "]";
+                strQuery = "select * from [" + tableName.Replace("]", "") + "]";
 
-                obj_oledb_da = new OdbcDataAdapter(strOleDb, conn);
+                obj_odbc_da = new OdbcDataAdapter(strQuery, conn);
 
                 // Create the dataset
-                obj_oledb_da.Fill(dat1, "Stocks");
+                obj_odbc_da.Fill(dat1, "Stocks");
 
                 // bind data to DataGridview component 
 
@@ -278,9 +278,9 @@ namespace IPInstaller_V2
                     DataTable table = new DataTable();
                     // Excel sheets are addressed as "Name$"; a null sheet name becomes an empty
                     // one.
-                    string strSheetName = "select * from[" + (SheetName ?? "").Replace("]", "") + "$]";
+                    string strQuery = "select * from[" + (SheetName ?? "").Replace("]", "") + "$]";
 
-                    using (OleDbDataAdapter da = new OleDbDataAdapter(strSheetName, conn))
+                    using (OleDbDataAdapter da = new OleDbDataAdapter(strQuery, conn))
                     {
                         da.Fill(table);
 
