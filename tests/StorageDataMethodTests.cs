@@ -55,7 +55,7 @@ namespace IPInstaller_V2
             DataGridView grid = new DataGridView { AllowUserToAddRows = false };
             grid.ColumnCount = 5;
             string[] headers = { "Name", "MAC", "Hidden", "Note", "Port" };
-            for (int col = 0; col < 5; col++)
+            for (int col = 0; col < headers.Length; col++)
                 grid.Columns[col].HeaderText = headers[col];
             grid.Columns[2].Visible = false;
             grid.Rows.Add("cam1", "00:11:22:33:44:55", "x", "a,b", "0080");
