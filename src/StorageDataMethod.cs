@@ -107,7 +107,7 @@ namespace IPInstaller_V2
             // A comma goes before every visible column except the first.
             string stHeader = "";
             int iFirstCol = 0;
-            while (iFirstCol < dataGridView1.Columns.Count - 1 && !dataGridView1.Columns[iFirstCol].Visible)
+            while (iFirstCol < dataGridView1.Columns.Count && !dataGridView1.Columns[iFirstCol].Visible)
                 iFirstCol++;
             // write the header
             try
